@@ -69,6 +69,10 @@ public class PlayerExt : MonoBehaviour
             Vector3 _direction = (currentPlanet.transform.position - transform.position);
             transform.up = -_direction;
     }
+    void OnTriggerEnter2D(Collider2D other){
+        if(other.CompareTag("Enemy")) Lose();
+        else if(other.CompareTag("Finish")) Finish();
+    }
     private void Flip(){
             facing = !facing;
             Vector3 scaler = transform.localScale;

@@ -1,4 +1,4 @@
-// Plays the engine's part: builds the scene, sends Start, then one physics step a word.
+// Plays the engine's part: builds the scene, sends Start, then a frame a word, and a physics step in the next.
 // Words: a number sets the horizontal axis, space presses jump, another touches an object of that tag.
 using System;
 using UnityEngine;
@@ -29,6 +29,8 @@ foreach (var word in args)
     Input.space = word == "space";
     if (float.TryParse(word, out float axis)) Input.horizontal = axis;
     else if (!Input.space) player.SendMessage("OnTriggerEnter2D", new GameObject { tag = word }.AddComponent<Collider2D>());
+    player.SendMessage("Update");
+    Input.space = false;
     player.SendMessage("FixedUpdate");
     planet.SendMessage("Update");
     player.transform.position += new Vector3(body.velocity.x, body.velocity.y, 0) * 0.02f;

@@ -19,11 +19,15 @@ public class PlayerExt : MonoBehaviour
     public GameObject PanelLose;
     public GameObject PanelWin;
     private float gravityLevel;
+    private bool jump;
     // Start is called before the first frame update
     void Start()
     {
         myrigidbody = GetComponent<Rigidbody2D>();
         spriteAnim = spriteObject.GetComponent<Animator>();
+    }
+    void Update(){
+        jump|=Input.GetKeyDown(KeyCode.Space);
     }
     void FixedUpdate(){
        
@@ -48,16 +52,15 @@ public class PlayerExt : MonoBehaviour
         spriteAnim.SetBool("isGrounded",isGround);
         spriteAnim.SetBool("isRunning",isRunning);
         if(!isGround){
-            // Velocity below is replaced, not added to, each step, so off the ground it is set to
-            // zero.
             horizontal=0f;
         }
-        myrigidbody.velocity=horizontal*movementspeed*new Vector2(transform.right.normalized.x, transform.right.normalized.y);
+        myrigidbody.velocity=horizontal*movementspeed*new Vector2(transform.right.normalized.x, transform.right.normalized.y)+Vector2.Dot(myrigidbody.velocity,transform.up)*(Vector2)transform.up;
         // Jumping needs ground contact and no running input.
-        if(Input.GetKeyDown(KeyCode.Space) && isGround && !isRunning){
-            myrigidbody.AddForce(transform.up * jumpheigt, ForceMode2D.Force);
+        if(jump && isGround && !isRunning){
+            myrigidbody.AddForce(transform.up * jumpheigt, ForceMode2D.Impulse);
             spriteAnim.SetTrigger("jump");
         }
+        jump=false;
         // Reverse sprite when player moves in the horizontal direction
         if(horizontal>0 && !facing){
                 Flip();

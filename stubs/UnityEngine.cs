@@ -7,13 +7,15 @@ namespace UnityEngine;
 
 public class SerializeField : Attribute { }
 public enum KeyCode { Space }
-public enum ForceMode2D { Force }
+public enum ForceMode2D { Impulse }
 public enum RigidbodyType2D { Dynamic, Static }
 public struct LayerMask { public int value; }
 
 public record struct Vector2(float x, float y)
 {
     public static Vector2 operator *(float f, Vector2 v) => new(f * v.x, f * v.y);
+    public static Vector2 operator +(Vector2 a, Vector2 b) => new(a.x + b.x, a.y + b.y);
+    public static float Dot(Vector2 a, Vector2 b) => a.x * b.x + a.y * b.y;
     public static implicit operator Vector2(Vector3 v) => new(v.x, v.y);
 }
 
